@@ -83,7 +83,7 @@ namespace FT.MutualFundBL
                 + " nschemecode AS \"SchemeCode\", samccode AS \"AMC_Code\", nexchangecode AS \"ExchangeCode\", samcschemecode AS \"AMCSchemeCode\", soptioncode AS \"OptionCode\""
                 + " FROM mfholdings JOIN users USING (suserid) JOIN mfschememaster USING (nschemecode) JOIN mfexchangemaster USING (nexchangecode)"
                 + " JOIN mfamcmaster USING (samccode) JOIN mfplanmaster USING (splancode) JOIN mfoptionmaster USING (soptioncode)"
-                + " WHERE sgroupid = @group AND (@allclients OR suserid = @user) ORDER BY suserid, sschemename" },
+                + " WHERE sgroupid = @group AND (@allclients OR suserid = @user) ORDER BY sschemename, suserid" },
                 "group", strGroupId, "allclients", blnGroupId, "user", strUserId);
         }
     }
