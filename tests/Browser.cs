@@ -53,7 +53,7 @@ public class Browser
                 dicFields[dicAttributes["name"]] = dicAttributes.ContainsKey("value") ? dicAttributes["value"] : "";
             }
         }
-        foreach (Match objSelect in Regex.Matches(Html, "<select name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+        foreach (Match objSelect in Regex.Matches(Html, "<select name=\"([^\"]*)\"(?! disabled)[^>]*>(.*?)</select>", RegexOptions.Singleline))
         {
             Match objSelected = Regex.Match(objSelect.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
             dicFields[Decode(objSelect.Groups[1].Value)] = objSelected.Success ? Decode(objSelected.Groups[1].Value) : Options(objSelect.Groups[1].Value).FirstOrDefault();

@@ -14,8 +14,8 @@ public class TriggersPageTests
         Assert.Equal(new[] { "0", "DP", "RP" }, objBrowser.Options("ddlPlan"));
         Assert.Equal(new[] { "0", "1", "2", "3", "4", "5" }, objBrowser.Options("ddlRating"));
         Assert.Contains("<option value=\"0\">All</option>", objBrowser.Html);
-        Assert.Equal("GR", objBrowser.Fields()["ddlOption"]);
-        Assert.Contains("name=\"ddlOption\" id=\"ddlOption\" class=\"aspNetDisabled\"", objBrowser.Html);
+        Assert.Contains("<option selected=\"selected\" value=\"GR\">Growth</option>", objBrowser.Html);
+        Assert.Contains("name=\"ddlOption\" disabled=\"disabled\"", objBrowser.Html);
 
         objBrowser = new Browser("C001", "INDEX");
         Assert.Equal(new[] { "1", "2" }, objBrowser.Options("ddlExchange"));
