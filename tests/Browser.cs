@@ -56,7 +56,11 @@ public class Browser
         foreach (Match objSelect in Regex.Matches(Html, "<select name=\"([^\"]*)\"(?! disabled)[^>]*>(.*?)</select>", RegexOptions.Singleline))
         {
             Match objSelected = Regex.Match(objSelect.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
-            dicFields[Decode(objSelect.Groups[1].Value)] = objSelected.Success ? Decode(objSelected.Groups[1].Value) : Options(objSelect.Groups[1].Value).FirstOrDefault();
+            if (!objSelected.Success)
+            {
+                objSelected = Regex.Match(objSelect.Groups[2].Value, "<option[^>]*value=\"([^\"]*)\"");
+            }
+            dicFields[Decode(objSelect.Groups[1].Value)] = Decode(objSelected.Groups[1].Value);
         }
         return dicFields;
     }
