@@ -15,7 +15,7 @@ INSERT INTO mfschememaster (nschemecode, sschemename, nexchangecode, samccode, s
 (109, 'Beta Redeem Only Fund', 1, 'B01', 'BRO-G', 'DP', 'GR', 'R', 1, 0, 0, 3, 14.00, '2026-12-11'),
 (201, 'Alpha Equity Fund', 2, 'A01', 'AEQ-G', 'RP', 'GR', 'PR', 1, 0, 0, 4, 52.10, '2026-12-11'),
 (202, 'Gamma Value Fund', 2, 'G01', 'GVF-G', 'RP', 'GR', 'PR', 1, 0, 0, 3, 41.00, '2026-12-11');
-INSERT INTO users VALUES ('C001', 'G1', 'X1', '1,2'), ('C002', 'G1', 'X1', '1'), ('C003', 'G2', 'X2', '2'), ('ADMIN1', 'G1', 'X1', '1,2');
+INSERT INTO users VALUES ('C001', 'G1', 'X1', '1,2'), ('C002', 'G1', 'X1', '1'), ('C003', 'G2', 'X2', '2'), ('C004', 'G3', 'X3', '1'), ('ADMIN1', 'G1', 'X1', '1,2');
 INSERT INTO mfholdings VALUES
 ('C001', 101, 'F100', 'D', 100, 4000, 150),
 ('C001', 102, 'F100', 'D', 50, 1000, 0),
@@ -24,4 +24,5 @@ INSERT INTO mfholdings VALUES
 ('C001', 106, 'F300', 'D', 2, 3200, 12),
 ('C001', 107, 'F400', 'D', 30, 900, 0),
 ('C002', 101, 'F500', 'D', 10, 450, 0),
-('C003', 202, 'F600', 'D', 40, 1500, 0);
+('C003', 202, 'F600', 'D', 40, 1500, 0),
+('C004', 105, 'F700', 'D', 10, 250, NULL);

@@ -33,6 +33,6 @@ CREATE TABLE mfholdings (
     sallocationmode text NOT NULL,             -- D demat, P physical
     nunits numeric NOT NULL,
     ncostvalue numeric NOT NULL,
-    nrealizedpl numeric NOT NULL DEFAULT 0,
+    nrealizedpl numeric DEFAULT 0,             -- NULL where none is recorded yet
     PRIMARY KEY (suserid, nschemecode, sfoliono)
 );

@@ -32,6 +32,9 @@ public class SellSearchTests
 
         lstRows = SellSearch("C001", "INDEX").Rows("grdRedeemTrig");
         Assert.StartsWith("'INDEXTRI','C001','G1','102','Alpha Equity Fund Dividend','A01','R'", Browser.Trigger(lstRows[1][0]));
+
+        // A holding with no realized P/L recorded: its client-id cell is hidden all the same.
+        Assert.Equal(16, SellSearch("C004").Rows("grdRedeemTrig").Single().Length);
     }
 
     [Fact]
